@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Result scene that shows the fail or complete panel from the gamplay flags.
+/// Result scene that shows the fail or complete panel from the gamplay and gameplay flags.
 /// </summary>
 public class failcomplete : MonoBehaviour {
 	public GameObject complete, fail;
@@ -14,13 +14,13 @@ public class failcomplete : MonoBehaviour {
 		once = true;
 		// Restores normal time, since the previous scene may have been left at 0.001.
 		Time.timeScale = 1;
-		if (gamplay.fail&&adBool) {
+		if ((gamplay.fail || gameplay.fail)&&adBool) {
 			fail.SetActive (true);
 			ADManager.ShowNativeBanner_Large (300, 250 ,7, "Large");
 			ADManager.Paused ();
 			adBool = false;
 		}
-		if (gamplay.complete) {
+		if (gamplay.complete || gameplay.complete) {
 			complete.SetActive (true);
 		}
 	}

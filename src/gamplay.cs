@@ -285,13 +285,13 @@ public class gamplay : MonoBehaviour
             // The decrement comes before drawing, so the first text shown is one second below the
             // start, e.g. 70 shows 01:09.
             time--;
-            // minute starts at time / 60 and drops each time the count reaches a whole minute,
-            // e.g. 100 starts at 1 and shows 01:39 first.
-            if (time % 60 == 0)
+            // minute starts at time / 60 and drops each time the count passes below a whole
+            // minute, e.g. 100 starts at 1 and shows 01:39 first, 120 drops to 1 and shows 01:59.
+            if (time % 60 == 59)
             {
                 minute--;
             }
-            if (time > 60)
+            if (time > 59)
             {
                 // time - (time/60)*60 is the seconds part, e.g. 99 - 60 = 39; below 10 it gets a
                 // leading zero.
