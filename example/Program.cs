@@ -120,8 +120,10 @@ public static class Program {
 				f.SetValue (script, new AudioClip ());
 			else if (f.FieldType == typeof (Transform))
 				f.SetValue (script, Make (f.Name).transform);
-			else if (f.FieldType == typeof (Text))
-				f.SetValue (script, Make (f.Name).GetComponent<Text> () ?? Make (f.Name).AddComponent<Text> ());
+			else if (f.FieldType == typeof (Text)) {
+				var o = Make (f.Name);
+				f.SetValue (script, o.GetComponent<Text> () ?? o.AddComponent<Text> ());
+			}
 			else if (f.FieldType == typeof (GameObject))
 				f.SetValue (script, Make (f.Name));
 		}
