@@ -21,18 +21,16 @@ public class MoveAround : MonoBehaviour {
 	/// </summary>
 	public static int Counter = 0, activeObjectIdx = 0;
 
-	int i = 0;
-
 	public AudioClip click;
 
-	GameObject ausioSource;
+	GameObject audioSource;
 
 
 	// Use this for initialization
 	void Start ()
 	{
 		ADManager.ShowNativeBanner_Large (300, 280 ,7, "Large");
-		ausioSource = GameObject.Find("Click");
+		audioSource = GameObject.Find("Click");
 		if (Counter == 0) {
 			RightArrow.SetActive (true);
 			leftArrow.SetActive (false);
@@ -49,11 +47,11 @@ public class MoveAround : MonoBehaviour {
 		if (Counter == 0) {
 
 
-			float step2 = cameraSpeed * Time.deltaTime; // calculate distance to move
+			float step = cameraSpeed * Time.deltaTime; // calculate distance to move
 
-			// MoveTowards moves at most step2 per frame and never overshoots the target. At speed
+			// MoveTowards moves at most step per frame and never overshoots the target. At speed
 			// 5 and 60 fps, that is about 0.083 units per frame.
-			transform.position = Vector3.MoveTowards (transform.position, position1.position, step2);
+			transform.position = Vector3.MoveTowards (transform.position, position1.position, step);
 
 
 			RightArrow.SetActive (true);
@@ -65,9 +63,9 @@ public class MoveAround : MonoBehaviour {
 		if (Counter == 1) {
 
 
-			float step3 = cameraSpeed * Time.deltaTime; // calculate distance to move
+			float step = cameraSpeed * Time.deltaTime; // calculate distance to move
 
-			transform.position = Vector3.MoveTowards (transform.position, position2.position, step3);
+			transform.position = Vector3.MoveTowards (transform.position, position2.position, step);
 
 		
 
@@ -81,7 +79,7 @@ public class MoveAround : MonoBehaviour {
 
 	public void CounterLeft ()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		if (Counter > 0) {
 			Counter -= 1;
 		} 
@@ -90,7 +88,7 @@ public class MoveAround : MonoBehaviour {
 
 	public void CounterRight ()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		if (Counter < 2) {
 			Counter += 1;
 
@@ -101,13 +99,13 @@ public class MoveAround : MonoBehaviour {
 	public void Select ()
 	{
 		Application.LoadLevel (2);
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 	
 	}
 
 	public void back(){
 		ADManager.BackPress();
 		Application.LoadLevel (0);
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 	}
 }
