@@ -5,7 +5,7 @@ using UnityEngine;
 /// hides.
 /// </summary>
 public class chrctranimation : MonoBehaviour {
-	Animator anim1, anim2, anim3;
+	Animator anim;
 	BezierMover waypoint;
 	public static bool dth = false;
 
@@ -17,7 +17,7 @@ public class chrctranimation : MonoBehaviour {
 	void Start () {
 
 		dth = false;
-		anim1 = gameObject.GetComponent<Animator> ();
+		anim = gameObject.GetComponent<Animator> ();
 		waypoint = GetComponent<BezierMover> ();
 		sound = GameObject.FindWithTag ("Civline");
 
@@ -34,7 +34,7 @@ public class chrctranimation : MonoBehaviour {
 		if (other.gameObject.tag == "Player") 
 		{
 			print ("death");
-			anim1.SetBool ("Run", false);
+			anim.SetBool ("Run", false);
 			dinocontroll.anim1.SetBool ("Attack", true);
 			// Attack is set on the dinosaur's shared static Animator, and atckfals clears it 0.8 s
 			// later.
@@ -44,7 +44,7 @@ public class chrctranimation : MonoBehaviour {
 			// hit.
 			rigid.constraints = RigidbodyConstraints.FreezeAll;
 			print ("death3");
-			anim1.SetBool ("death", true);
+			anim.SetBool ("death", true);
 			dth = true;
 			gamplay.count++;
 			waypoint.enabled = false;
@@ -65,8 +65,8 @@ public class chrctranimation : MonoBehaviour {
 	}
 
 	public void Rfals(){
-		anim1.SetBool ("Walk", true);
-		anim1.SetBool ("Run", false);
+		anim.SetBool ("Walk", true);
+		anim.SetBool ("Run", false);
 		Runanimation.isRunning = false;
 	}
 
