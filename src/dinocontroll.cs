@@ -8,12 +8,11 @@ public class dinocontroll : MonoBehaviour {
 	/// <summary>
 	/// Update applies the held flags every frame, so forward and turn can be combined.
 	/// </summary>
-	bool f = false, b = false, r = false, l = false;
+	bool movingForward = false, movingBack = false, turningRight = false, turningLeft = false;
 	public static Animator anim1;
 	public GameObject dino,roarvoice,roarvoice2;
 	public float speed;
 	float rot=1;
-	bool a = false;
 
 	public static bool Atck=false;
 
@@ -28,12 +27,11 @@ public class dinocontroll : MonoBehaviour {
 
 
 	void Start () {
-		f = false;
-		b = false;
-		r = false;
-		l = false;
+		movingForward = false;
+		movingBack = false;
+		turningRight = false;
+		turningLeft = false;
 		Atck = false;
-		a = false;
 		run = false;
 		check = true;
 		rigid = gameObject.GetComponent<Rigidbody> ();
@@ -48,23 +46,23 @@ public class dinocontroll : MonoBehaviour {
 	void Update () {
 
 
-		if (f) {
+		if (movingForward) {
 
 			// Translate works in local space, so forward follows the current heading at speed
 			// units per second.
 			transform.Translate (Vector3.forward * Time.deltaTime * speed);
 		}
 
-		if (b) {
+		if (movingBack) {
 			transform.Translate (Vector3.forward * -Time.deltaTime * speed);
 		}
-		if (r) {
+		if (turningRight) {
 			// Yaw changes 1 degree per frame, so turning depends on frame rate: 60 fps gives 60
 			// degrees per second. X and Z are written as 0 each time.
 			rot += 1;
 			transform.eulerAngles = new Vector3 (0, rot, 0);
 		}
-		if (l) {
+		if (turningLeft) {
 			rot -= 1;
 			transform.eulerAngles = new Vector3 (0, rot, 0);
 		}
@@ -83,7 +81,7 @@ public class dinocontroll : MonoBehaviour {
 		anim1.SetBool ("Roar", false);
 		anim1.SetBool ("Run", false);
 
-		f = true;
+		movingForward = true;
 if (run) {
 			anim1.SetBool ("Run", true);
 		} else {
@@ -98,7 +96,7 @@ if (run) {
 		// while another is held.
 		rigid.constraints = RigidbodyConstraints.FreezeAll;
 
-		f = false;
+		movingForward = false;
 
 		anim1.SetBool ("Idle", true);
 		anim1.SetBool ("walk", false);
@@ -110,7 +108,7 @@ if (run) {
 		rigid.constraints &= ~(RigidbodyConstraints.FreezePositionX);
 		rigid.constraints &= ~(RigidbodyConstraints.FreezePositionZ);
 		
-		b = true;
+		movingBack = true;
 		anim1.SetBool ("Idle", false);
 		anim1.SetBool ("Roar", false);
 		anim1.SetBool ("Run", false);
@@ -126,7 +124,7 @@ if (run) {
 	public void downstop(){
 		rigid.constraints = RigidbodyConstraints.FreezeAll;
 		
-		b = false;
+		movingBack = false;
 
 		anim1.SetBool ("Idle", true);
 		anim1.SetBool ("walk", false);
@@ -137,7 +135,7 @@ if (run) {
 		rigid.constraints &= ~(RigidbodyConstraints.FreezePositionX);
 		rigid.constraints &= ~(RigidbodyConstraints.FreezePositionZ);
 		
-		l = true;
+		turningLeft = true;
 		anim1.SetBool ("walk", true);
 		anim1.SetBool ("Idle", false);
 		anim1.SetBool ("Roar", false);
@@ -146,7 +144,7 @@ if (run) {
 
 	public void leftstop(){
 		rigid.constraints = RigidbodyConstraints.FreezeAll;
-		l = false;
+		turningLeft = false;
 
 		anim1.SetBool ("Idle", true);
 		anim1.SetBool ("walk", false);
@@ -158,8 +156,7 @@ if (run) {
 		
 		rigid.constraints &= ~(RigidbodyConstraints.FreezePositionX);
 		rigid.constraints &= ~(RigidbodyConstraints.FreezePositionZ);
-		r = true;
-		a = true;
+		turningRight = true;
 		anim1.SetBool ("walk", true);
 		anim1.SetBool ("Idle", false);
 		anim1.SetBool ("Roar", false);
@@ -170,8 +167,7 @@ if (run) {
 
 	public void rightstop(){
 		rigid.constraints = RigidbodyConstraints.FreezeAll;
-		r = false;
-		a = false;
+		turningRight = false;
 		anim1.SetBool ("Idle", true);
 		anim1.SetBool ("walk", false);
 		anim1.SetBool ("Roar", false);
