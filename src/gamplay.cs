@@ -11,9 +11,9 @@ public class gamplay : MonoBehaviour
 
 
     public Text TimeDisplay;
-    int T;
+    int levelTime;
     public static bool fail, complete;
-    bool ca1,ca2;
+    bool mainView;
     public GameObject pausepanel, pausebtn, lion1, lion2, canves1, canves2, canves3, camera1, camera2, cam1child, cam2child ,music;
     public static int count = 0,total;
     public Text Count;
@@ -21,7 +21,7 @@ public class gamplay : MonoBehaviour
     void Awake()
     {
         adBool = true;
-         ca1 = true;
+         mainView = true;
         ADManager.HideNativeBanner("Large");
         ADManager.HideNativeBanner("Large2");
         if (MoveAround.Counter == 0)
@@ -40,102 +40,102 @@ public class gamplay : MonoBehaviour
             canves1.SetActive(false);
         }
         // These checks are not exclusive; if several flags are true, every matching level is shown
-        // and the last one sets total and T.
+        // and the last one sets total and levelTime.
         if (levelselection.lvl1)
         {
             total = 2;
-            T = 70;
+            levelTime = 70;
             level1.SetActive(true);
         }
         if (levelselection.lvl2)
         {
             total = 3;
-            T = 100;
+            levelTime = 100;
             level2.SetActive(true);
         }
         if (levelselection.lvl3)
         {
             total = 4;
-            T = 120;
+            levelTime = 120;
             level3.SetActive(true);
         }
         if (levelselection.lvl4)
         {
             total = 5;
-            T = 160;
+            levelTime = 160;
             level4.SetActive(true);
         }
         if (levelselection.lvl5)
         {
             total = 5;
-            T = 190;
+            levelTime = 190;
             level5.SetActive(true);
         }
         if (levelselection.lvl6)
         {
             total = 6;
-            T = 220;
+            levelTime = 220;
             level6.SetActive(true);
         }
         if (levelselection.lvl7)
         {
             total = 7;
-            T = 250;
+            levelTime = 250;
             level7.SetActive(true);
         }
         if (levelselection.lvl8)
         {
             total = 8;
-            T = 280;
+            levelTime = 280;
             level8.SetActive(true);
         }
 
         if (levelselection.lvl9)
         {
             total = 9;
-            T = 310;
+            levelTime = 310;
             level9.SetActive(true);
         }
         if (levelselection.lvl10)
         {
             total = 10;
-            T = 340;
+            levelTime = 340;
             level10.SetActive(true);
         }
         if (levelselection.lvl11)
         {
             total = 10;
-            T = 370;
+            levelTime = 370;
             level11.SetActive(true);
         }
 
         if (levelselection.lvl12)
         {
             total = 10;
-            T = 400;
+            levelTime = 400;
             level12.SetActive(true);
         }
         if (levelselection.lvl13)
         {
             total = 11;
-            T = 430;
+            levelTime = 430;
             level13.SetActive(true);
         }
         if (levelselection.lvl14)
         { 
             total = 13;
-            T = 460;
+            levelTime = 460;
             level14.SetActive(true);
         }
 
         if (levelselection.lvl15)
         {
             total = 14;
-            T = 490;
+            levelTime = 490;
             level15.SetActive(true);
         }
-        // Started in Awake, so T must already be set by the level checks above.
-        StartCoroutine(LevelTimeDisplay(T));
+        // Started in Awake, so levelTime must already be set by the level checks above.
+        StartCoroutine(LevelTimeDisplay(levelTime));
 
     }
 
@@ -385,36 +385,36 @@ public class gamplay : MonoBehaviour
     }
     public void camera()
     {
-        // A single ca1 flag tracks the view for both characters.
+        // A single mainView flag tracks the view for both characters.
         if (MoveAround.Counter == 0)
         {
-            if (ca1)
+            if (mainView)
             {
                 print("abc");
                 cam1child.SetActive(true);
                 camera1.SetActive(false);
-                ca1 = false;
+                mainView = false;
             }
             else
             {
                 cam1child.SetActive(false);
                 camera1.SetActive(true);
-                ca1 = true;
+                mainView = true;
             }
         }
         if (MoveAround.Counter == 1)
         {
-            if (ca1)
+            if (mainView)
             {
                 cam2child.SetActive(true);
                 camera2.SetActive(false);
-                ca1 = false;
+                mainView = false;
             }
             else
             {
                 cam2child.SetActive(false);
                 camera2.SetActive(true);
-                ca1 = true;
+                mainView = true;
             }
         }
     }
