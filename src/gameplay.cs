@@ -24,11 +24,11 @@ public class gameplay : MonoBehaviour {
 	/// Lets only the first of com and fai record a result. If both triggers fire, the later call
 	/// changes nothing.
 	/// </summary>
-	bool adBool=true;
+	bool awaitingResult=true;
 
 	// Use this for initialization
 	void Awake(){
-		adBool=true;
+		awaitingResult=true;
 		// Each set flag turns on its level. Levels 1–10 use cam1 and 11–20 use cam2. rcccam stays
 		// off until skip runs.
 		if (levelselection.lvl1) {
@@ -234,18 +234,18 @@ public class gameplay : MonoBehaviour {
 	}
 
 	public void fai(){
-		if (adBool) {
+		if (awaitingResult) {
 			fail = true;
 			watereffects.SetActive (true);
-			adBool = false;
+			awaitingResult = false;
 		}
 	}
 
 	public void com(){
-		if (adBool) {
+		if (awaitingResult) {
 			complete = true;
 
-			adBool = false;
+			awaitingResult = false;
 		}
 	}
 	public void restart(){
