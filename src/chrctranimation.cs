@@ -31,7 +31,7 @@ public class chrctranimation : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		print ("cllision");
-		if (other.gameObject.tag == "Player") 
+		if (other.gameObject.tag == "Player" && !anim.GetBool ("death")) 
 		{
 			print ("death");
 			anim.SetBool ("Run", false);

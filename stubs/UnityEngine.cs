@@ -133,6 +133,11 @@ namespace UnityEngine {
 		public void SetBool (string name, bool value) {
 			Bools[name] = value;
 		}
+
+		public bool GetBool (string name) {
+			bool value;
+			return Bools.TryGetValue (name, out value) && value;
+		}
 	}
 
 	public class AudioClip {

@@ -98,6 +98,9 @@ public class Jobs {
 		Assert.True (dino["Attack"]);
 		Assert.True (On ("civilian1_1blood"));
 		Assert.Equal ("1/2", TextOf ("Count"));
+		// Touching the dead civilian again counts nothing more.
+		Run ("touch lion1 civilian1_1");
+		Assert.Equal ("1/2", TextOf ("Count"));
 		Run ("wait 1");
 		Assert.False (dino["Attack"]);
 		Run ("wait 3");
